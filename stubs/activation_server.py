@@ -17,9 +17,6 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_POST(self):
         request_type = self.path.strip("/")
-        if request_type not in ("activation", "deactivation"):
-            self.answer(404, refusal("No such endpoint: " + self.path))
-            return
         body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
         try:
             request = json.loads(body)

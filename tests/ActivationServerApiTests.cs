@@ -66,5 +66,8 @@ public class ActivationServerApiTests
 
         Assert.Equal("exception", response.Status);
         Assert.Equal(new[] {"refused", "again"}, response.Messages);
+        Response same = new Response("exception", null, new[] {"refused", "again"});
+        Assert.True(response.Equals(same));
+        Assert.Equal(same.GetHashCode(), response.GetHashCode());
     }
 }

@@ -107,8 +107,9 @@ namespace com.oblavel.constellation.offline.license.tool.json
 
 		public override Int32 GetHashCode()
 		{
-			// Hashes the same three fields that Equals compares.
-			return this.HashFields(Status, Object, Messages);
+			// Hashes the same three fields that Equals compares; the messages by their contents,
+			// as Equals compares them.
+			return this.HashFields(Status, Object, Messages == null ? 0 : this.HashFields(Messages));
 		}
 
 		public override String ToString()
@@ -123,10 +124,10 @@ namespace com.oblavel.constellation.offline.license.tool.json
 				messages = "\"" + commaSepMessage + "\"";
 			}
 
-			// Doubled braces are literal braces in String.Format; a null Object prints as
-			// "object":{}.
-			return String.Format("{{\"status\":\"{0}\",\"object\":{{{1}}},\"messages\":[{2}]}}",
-									Status, Object, messages);
+			// Doubled braces are literal braces in String.Format; the Object prints its own braces,
+			// and a null Object prints as "object":{}.
+			return String.Format("{{\"status\":\"{0}\",\"object\":{1},\"messages\":[{2}]}}",
+									Status, Object != null ? Object.ToString() : "{}", messages);
 		}
 	}
 }

@@ -16,11 +16,10 @@ namespace com.oblavel.constellation.offline.license.tool.parser
         {
             // ReadObject fills private fields marked DataMember without calling the constructor,
             // so the fields that are read only stay settable during deserialization.
-            DataContractJsonSerializer requestToWrite = new DataContractJsonSerializer(typeof(Request));
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(Request));
             // Malformed JSON throws SerializationException to the caller; absent keys leave their
             // fields null.
-            Request result = (Request) requestToWrite.ReadObject(stream);
-            return result;
+            return (Request) serializer.ReadObject(stream);
         }
     }
 }

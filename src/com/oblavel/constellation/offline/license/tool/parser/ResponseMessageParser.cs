@@ -16,9 +16,8 @@ namespace com.oblavel.constellation.offline.license.tool.parser
         public Response ParseFrom(Stream stream)
         {
             // Throws SerializationException on malformed JSON; missing members stay null.
-            DataContractJsonSerializer requestToWrite = new DataContractJsonSerializer(typeof(Response));
-            Response result = (Response) requestToWrite.ReadObject(stream);
-            return result;
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(Response));
+            return (Response) serializer.ReadObject(stream);
         }
     }
 }

@@ -35,11 +35,11 @@ namespace com.oblavel.constellation.offline.license.tool.json {
             memoryStream.Position = 0;
 
             StreamReader streamReader = new StreamReader(memoryStream);
-            string format = streamReader.ReadToEnd();
+            string json = streamReader.ReadToEnd();
 
             // false overwrites any existing file, and StreamWriter writes UTF-8 without a BOM.
             using (StreamWriter outputFile = new StreamWriter(filename, false)) {
-                outputFile.Write(format);
+                outputFile.Write(json);
             }
         }
     }

@@ -58,8 +58,8 @@ namespace com.oblavel.constellation.offline.license.tool
             HttpClient = new HttpClient {BaseAddress = new UriBuilder{Scheme = Scheme, Host = HostName, Port = ActivationPort}.Uri};
             // The check runs on its own thread started from the static constructor, so it begins
             // the first time EntryPoint is touched, before Main creates the window.
-            var connectionTask = new Thread(CheckConnection);
-            connectionTask.Start();
+            var connectionThread = new Thread(CheckConnection);
+            connectionThread.Start();
         }
 
         /// <summary>
